@@ -1,0 +1,164 @@
+// Stand-in for the platform (Silverlight for Windows Phone): pages, the frame and its navigation.
+// Navigate finds the page's markup embedded in the app's assembly, creates its x:Class, shows it,
+// raises Navigated and then the page's Loaded; GoBack shows the previous page instance again.
+using System;
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Navigation;
+using System.Windows.Threading;
+using System.Xml.Linq;
+using Microsoft.Phone.Shell;
+
+namespace System.Windows.Navigation
+{
+    public class NavigationService
+    {
+        private readonly Microsoft.Phone.Controls.PhoneApplicationFrame frame;
+        private readonly Stack<(object page, Uri uri)> backStack = new Stack<(object, Uri)>();
+        private Uri currentSource;
+
+        internal NavigationService(Microsoft.Phone.Controls.PhoneApplicationFrame frame)
+        {
+            this.frame = frame;
+        }
+
+        public bool CanGoBack
+        {
+            get { return backStack.Count > 0; }
+        }
+
+        /// <summary>
+        /// Starts the navigation to "/Page.xaml"; it completes on the UI thread.
+        /// </summary>
+        public bool Navigate(Uri source)
+        {
+            Dispatcher.Main.BeginInvoke(() =>
+            {
+                object page;
+                try
+                {
+                    string name = source.OriginalString.TrimStart('/').Split('?')[0];
+                    var assembly = Application.Current.GetType().Assembly;
+                    XElement markup = XamlLoader.Read(assembly, name)
+                        ?? throw new InvalidOperationException("No page at " + source);
+                    string type = (string)markup.Attribute(XamlLoader.X + "Class");
+                    page = Activator.CreateInstance(assembly.GetType(type, true));
+                }
+                catch (Exception e)
+                {
+                    frame.RaiseNavigationFailed(new NavigationFailedEventArgs(source, e.InnerException ?? e));
+                    return;
+                }
+                if (frame.Content != null)
+                    backStack.Push((frame.Content, currentSource));
+                Show(page, source);
+            });
+            return true;
+        }
+
+        public void GoBack()
+        {
+            Dispatcher.Main.BeginInvoke(() =>
+            {
+                var previous = backStack.Pop();
+                Show(previous.page, previous.uri);
+            });
+        }
+
+        private void Show(object page, Uri source)
+        {
+            currentSource = source;
+            if (page is Microsoft.Phone.Controls.PhoneApplicationPage phonePage)
+                phonePage.NavigationService = this;
+            frame.Content = page;
+            frame.RaiseNavigated(new NavigationEventArgs(page, source));
+            (page as FrameworkElement)?.RaiseLoaded();
+        }
+    }
+
+    public class NavigationEventArgs : EventArgs
+    {
+        public NavigationEventArgs(object content, Uri uri)
+        {
+            Content = content;
+            Uri = uri;
+        }
+
+        public object Content { get; private set; }
+
+        public Uri Uri { get; private set; }
+    }
+
+    public class NavigationFailedEventArgs : EventArgs
+    {
+        public NavigationFailedEventArgs(Uri uri, Exception exception)
+        {
+            Uri = uri;
+            Exception = exception;
+        }
+
+        public Uri Uri { get; private set; }
+
+        public Exception Exception { get; private set; }
+
+        public bool Handled { get; set; }
+    }
+}
+
+namespace Microsoft.Phone.Controls
+{
+    public class PhoneApplicationPage : UserControl
+    {
+        public NavigationService NavigationService { get; internal set; }
+
+        public ApplicationBar ApplicationBar { get; set; }
+    }
+
+    public class PhoneApplicationFrame : ContentControl
+    {
+        private readonly NavigationService navigationService;
+
+        public PhoneApplicationFrame()
+        {
+            navigationService = new NavigationService(this);
+        }
+
+        public event EventHandler<NavigationEventArgs> Navigated;
+
+        public event EventHandler<NavigationFailedEventArgs> NavigationFailed;
+
+        public bool CanGoBack
+        {
+            get { return navigationService.CanGoBack; }
+        }
+
+        public bool Navigate(Uri source)
+        {
+            return navigationService.Navigate(source);
+        }
+
+        public void GoBack()
+        {
+            navigationService.GoBack();
+        }
+
+        internal void RaiseNavigated(NavigationEventArgs e)
+        {
+            Navigated?.Invoke(this, e);
+        }
+
+        internal void RaiseNavigationFailed(NavigationFailedEventArgs e)
+        {
+            NavigationFailed?.Invoke(this, e);
+        }
+    }
+
+    public class Pivot : ItemsControl
+    {
+    }
+
+    public class PivotItem : ContentControl
+    {
+    }
+}

@@ -1,5 +1,6 @@
 using Microsoft.Phone.Controls;
 using Microsoft.Phone.Shell;
+using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Ink;
@@ -16,12 +17,11 @@ namespace Space_Weather_Alerts
         }
 
         /// <summary>
-        /// Markup wires this handler to the movie button, so it has to exist even while it does
-        /// nothing.
+        /// Markup wires this handler to the movie button; it opens the 1-day GOES-15 SXI movie.
         /// </summary>
         private void Button_Click(object sender, RoutedEventArgs e)
         {
-
+            NavigationService.Navigate(new Uri("/MediaG151day.xaml", UriKind.Relative));
         }
 
     }

@@ -43,7 +43,7 @@ namespace Tests
                     string type = (string)XDocument.Load(markup).Root.Attribute(X + "Class");
                     Phone.Ui.Invoke(() => app.RootFrame.Navigate(new Uri(address, UriKind.Relative)));
                     Phone.Ui.WaitIdle(() => failures.Count > 0 || app.RootFrame.Content?.GetType().FullName == type);
-                    Assert.Empty(failures);
+                    Assert.True(failures.Count == 0, address + ": " + failures.FirstOrDefault()?.Exception);
                     object page = Phone.Read(() => app.RootFrame.Content);
                     Assert.Equal(type, page.GetType().FullName);
                     foreach (FieldInfo field in page.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)

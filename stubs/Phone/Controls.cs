@@ -33,11 +33,6 @@ namespace System.Windows.Controls
         public object Content { get; set; }
     }
 
-    public class UserControl : Control
-    {
-        public UIElement Content { get; set; }
-    }
-
     public class ScrollViewer : ContentControl
     {
     }
@@ -62,7 +57,6 @@ namespace System.Windows.Controls
 
     public class ProgressBar : Control
     {
-        public bool IsIndeterminate { get; set; }
     }
 
     public class ItemsControl : Control
@@ -85,9 +79,8 @@ namespace System.Windows.Controls
             get { return selectedItem; }
             set
             {
-                var removed = selectedItem == null ? new object[0] : new[] { selectedItem };
                 selectedItem = value;
-                SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(removed, value == null ? new object[0] : new[] { value }));
+                SelectionChanged?.Invoke(this, new SelectionChangedEventArgs());
             }
         }
 
@@ -105,15 +98,6 @@ namespace System.Windows.Controls
 
     public class SelectionChangedEventArgs : RoutedEventArgs
     {
-        public SelectionChangedEventArgs(IList removedItems, IList addedItems)
-        {
-            RemovedItems = removedItems;
-            AddedItems = addedItems;
-        }
-
-        public IList AddedItems { get; private set; }
-
-        public IList RemovedItems { get; private set; }
     }
 
     public class Image : FrameworkElement
@@ -260,8 +244,6 @@ namespace System.Windows.Media
                     return panel.Children.OfType<DependencyObject>().ToList();
                 case Controls.ContentControl content:
                     return new[] { content.Content }.OfType<DependencyObject>().ToList();
-                case Controls.UserControl user:
-                    return new[] { user.Content }.OfType<DependencyObject>().ToList();
                 case Controls.ItemsControl items:
                     return items.Items.OfType<DependencyObject>().ToList();
                 default:

@@ -44,7 +44,7 @@ namespace System.Windows.Threading
                 {
                     // As on the phone: the app's UnhandledException sees it first; if it is not
                     // handled there, the app is over and the pump reports it.
-                    var args = new ApplicationUnhandledExceptionEventArgs(e);
+                    var args = new ApplicationUnhandledExceptionEventArgs();
                     Application.Current?.RaiseUnhandledException(args);
                     if (!args.Handled)
                         failure = e;

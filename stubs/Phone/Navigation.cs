@@ -15,8 +15,7 @@ namespace System.Windows.Navigation
     public class NavigationService
     {
         private readonly Microsoft.Phone.Controls.PhoneApplicationFrame frame;
-        private readonly Stack<(object page, Uri uri)> backStack = new Stack<(object, Uri)>();
-        private Uri currentSource;
+        private readonly Stack<object> backStack = new Stack<object>();
 
         internal NavigationService(Microsoft.Phone.Controls.PhoneApplicationFrame frame)
         {
@@ -47,68 +46,49 @@ namespace System.Windows.Navigation
                 }
                 catch (Exception e)
                 {
-                    frame.RaiseNavigationFailed(new NavigationFailedEventArgs(source, e.InnerException ?? e));
+                    frame.RaiseNavigationFailed(new NavigationFailedEventArgs(e.InnerException ?? e));
                     return;
                 }
                 if (frame.Content != null)
-                    backStack.Push((frame.Content, currentSource));
-                Show(page, source);
+                    backStack.Push(frame.Content);
+                Show(page);
             });
             return true;
         }
 
         public void GoBack()
         {
-            Dispatcher.Main.BeginInvoke(() =>
-            {
-                var previous = backStack.Pop();
-                Show(previous.page, previous.uri);
-            });
+            Dispatcher.Main.BeginInvoke(() => Show(backStack.Pop()));
         }
 
-        private void Show(object page, Uri source)
+        private void Show(object page)
         {
-            currentSource = source;
             if (page is Microsoft.Phone.Controls.PhoneApplicationPage phonePage)
                 phonePage.NavigationService = this;
             frame.Content = page;
-            frame.RaiseNavigated(new NavigationEventArgs(page, source));
+            frame.RaiseNavigated(new NavigationEventArgs());
             (page as FrameworkElement)?.RaiseLoaded();
         }
     }
 
     public class NavigationEventArgs : EventArgs
     {
-        public NavigationEventArgs(object content, Uri uri)
-        {
-            Content = content;
-            Uri = uri;
-        }
-
-        public object Content { get; private set; }
-
-        public Uri Uri { get; private set; }
     }
 
     public class NavigationFailedEventArgs : EventArgs
     {
-        public NavigationFailedEventArgs(Uri uri, Exception exception)
+        public NavigationFailedEventArgs(Exception exception)
         {
-            Uri = uri;
             Exception = exception;
         }
 
-        public Uri Uri { get; private set; }
-
         public Exception Exception { get; private set; }
-
-        public bool Handled { get; set; }
     }
 }
 
 namespace Microsoft.Phone.Controls
 {
-    public class PhoneApplicationPage : UserControl
+    public class PhoneApplicationPage : ContentControl
     {
         public NavigationService NavigationService { get; internal set; }
 

@@ -21,7 +21,6 @@ namespace Microsoft.Phone.Shell
 
     public class ActivatedEventArgs : EventArgs
     {
-        public bool IsApplicationInstancePreserved { get; set; }
     }
 
     public class DeactivatedEventArgs : EventArgs
@@ -59,12 +58,9 @@ namespace Microsoft.Phone.Shell
             Launching?.Invoke(this, new LaunchingEventArgs());
         }
 
-        /// <summary>
-        /// The stand-in keeps the app's process while it is away, so the instance is preserved.
-        /// </summary>
         public void RaiseActivated()
         {
-            Activated?.Invoke(this, new ActivatedEventArgs { IsApplicationInstancePreserved = true });
+            Activated?.Invoke(this, new ActivatedEventArgs());
         }
 
         public void RaiseDeactivated()
@@ -81,8 +77,6 @@ namespace Microsoft.Phone.Shell
     public class ApplicationBar
     {
         public bool IsVisible { get; set; }
-
-        public bool IsMenuEnabled { get; set; }
 
         public IList Buttons { get; } = new List<object>();
 

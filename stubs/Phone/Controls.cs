@@ -140,14 +140,9 @@ namespace System.Windows.Controls
 
         private static bool IsPicture(byte[] body)
         {
-            return StartsWith(body, 0x89, (byte)'P', (byte)'N', (byte)'G', 0x0D, 0x0A, 0x1A, 0x0A)
-                || StartsWith(body, 0xFF, 0xD8, 0xFF)
-                || StartsWith(body, (byte)'G', (byte)'I', (byte)'F', (byte)'8');
-        }
-
-        private static bool StartsWith(byte[] body, params byte[] signature)
-        {
-            return body.Length >= signature.Length && body.Take(signature.Length).SequenceEqual(signature);
+            return body.AsSpan().StartsWith(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 0x0D, 0x0A, 0x1A, 0x0A })
+                || body.AsSpan().StartsWith(new byte[] { 0xFF, 0xD8, 0xFF })
+                || body.AsSpan().StartsWith("GIF8"u8);
         }
     }
 

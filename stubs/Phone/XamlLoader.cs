@@ -1,7 +1,7 @@
 // Stand-in for the platform (Silverlight for Windows Phone): the XAML loader behind
 // Application.LoadComponent. It builds one stand-in object per element, registers x:Name for
 // FindName, wires event attributes to the root object's methods, sets the plain properties that
-// the stand-in types have, takes {Binding Name} from the DataContext and skips everything else
+// the stand-in types have, records {Binding Name} for the DataContext and skips everything else
 // (attached properties, other markup extensions, properties the stand-in does not have).
 using System.Collections;
 using System.IO;
@@ -27,16 +27,16 @@ namespace System.Windows
 
         internal static void Load(object root, XElement markup)
         {
-            Fill(root, markup, root, (root as FrameworkElement)?.DataContext);
+            Fill(root, markup, root);
         }
 
         /// <summary>
         /// Creates the element that markup describes; names go to root's, or with no root to its own.
         /// </summary>
-        internal static object Create(XElement markup, object root, object context = null)
+        internal static object Create(XElement markup, object root)
         {
             object element = Activator.CreateInstance(ResolveType(markup.Name));
-            Fill(element, markup, root ?? element, context);
+            Fill(element, markup, root ?? element);
             return element;
         }
 
@@ -55,7 +55,7 @@ namespace System.Windows
             throw new InvalidOperationException("No stand-in type for the element " + name);
         }
 
-        private static void Fill(object target, XElement markup, object root, object context)
+        private static void Fill(object target, XElement markup, object root)
         {
             foreach (XAttribute attribute in markup.Attributes())
             {
@@ -68,18 +68,18 @@ namespace System.Windows
                 }
                 else if (!attribute.IsNamespaceDeclaration && attribute.Name.Namespace == XNamespace.None
                          && !attribute.Name.LocalName.Contains('.'))
-                    SetAttribute(target, attribute.Name.LocalName, attribute.Value, root, context);
+                    SetAttribute(target, attribute.Name.LocalName, attribute.Value, root);
             }
             foreach (XElement child in markup.Elements())
             {
                 if (child.Name.LocalName.Contains('.'))
-                    SetPropertyElement(target, child, root, context);
+                    SetPropertyElement(target, child, root);
                 else
-                    AddChild(target, Create(child, root, context));
+                    AddChild(target, Create(child, root));
             }
         }
 
-        private static void SetAttribute(object target, string name, string value, object root, object context)
+        private static void SetAttribute(object target, string name, string value, object root)
         {
             EventInfo handler = target.GetType().GetEvent(name);
             if (handler != null)
@@ -93,12 +93,7 @@ namespace System.Windows
                 return;
             Type type = property.PropertyType;
             if (value.StartsWith("{Binding ", StringComparison.Ordinal) && target is FrameworkElement bound)
-            {
-                string path = value.Substring("{Binding ".Length).TrimEnd('}').Trim();
-                bound.bindings.Add((property, path));
-                if (context != null)
-                    property.SetValue(target, context.GetType().GetProperty(path)?.GetValue(context));
-            }
+                bound.bindings.Add((property, value.Substring("{Binding ".Length).TrimEnd('}').Trim()));
             else if (value.StartsWith("{", StringComparison.Ordinal))
                 return;
             else if (type == typeof(string) || type == typeof(object))
@@ -115,7 +110,7 @@ namespace System.Windows
         /// A property element fills the collection the property holds, or sets the property; one
         /// that the stand-in type doesn't have is skipped with all it holds.
         /// </summary>
-        private static void SetPropertyElement(object target, XElement markup, object root, object context)
+        private static void SetPropertyElement(object target, XElement markup, object root)
         {
             string name = markup.Name.LocalName.Substring(markup.Name.LocalName.LastIndexOf('.') + 1);
             PropertyInfo property = target.GetType().GetProperty(name);
@@ -125,9 +120,9 @@ namespace System.Windows
                 property.SetValue(target, new DataTemplate { Markup = markup.Elements().First().Elements().First() });
             else if (property.GetValue(target) is IList list)
                 foreach (XElement child in markup.Elements())
-                    list.Add(Create(child, root, context));
+                    list.Add(Create(child, root));
             else
-                property.SetValue(target, Create(markup.Elements().First(), root, context));
+                property.SetValue(target, Create(markup.Elements().First(), root));
         }
 
         private static void AddChild(object target, object child)

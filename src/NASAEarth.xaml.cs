@@ -30,7 +30,9 @@ namespace Space_Weather_Alerts
         {
             if (e.Error != null)
             {
-                // if the download fails, just show the loading indicator again.
+                // if the download fails, stop the loading indicator and say so.
+                this.progressBar1.Visibility = Visibility.Collapsed;
+                this.textBlock1.Text = "The feed could not be loaded.";
                 return;
             }
 

@@ -33,10 +33,11 @@ namespace Space_Weather_Alerts
 
         private void wc_DownloadStringCompleted(object sender, DownloadStringCompletedEventArgs e)
         {
-            // On a download error the method returns before hiding the progress bar and text
-            // block, so the loading state stays on screen.
+            // On a download error the progress bar goes and the text block says the feed failed.
             if (e.Error != null)
             {
+                progressBar1.Visibility = System.Windows.Visibility.Collapsed;
+                textBlock1.Text = "The feed could not be loaded.";
                 return;
             }
             progressBar1.Visibility = System.Windows.Visibility.Collapsed;

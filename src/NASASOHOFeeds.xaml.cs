@@ -28,18 +28,18 @@ namespace Space_Weather_Alerts
 
         void wc_DownloadStringCompleted(object sender, DownloadStringCompletedEventArgs e)
         {
-            // Returning early leaves the progress bar and text block as the markup set them. No
-            // error notice is shown for a failed download.
             if (e.Error != null)
             {
-                // if the download fails, just show the loading indicator again.
+                // if the download fails, stop the loading indicator and say so.
+                this.progressBar1.Visibility = Visibility.Collapsed;
+                this.textBlock1.Text = "The feed could not be loaded.";
                 return;
             }
 
             // stop showing the loading indicator
             this.progressBar1.Visibility = Visibility.Collapsed;
             // The text block is hidden together with the progress bar, so it only shows while the
-            // feed is still pending.
+            // feed is still pending or after it failed.
             this.textBlock1.Visibility = Visibility.Collapsed;
 
 

@@ -31,10 +31,13 @@ namespace Space_Weather_Alerts
         }
         void wc_DownloadStringCompleted(object sender, DownloadStringCompletedEventArgs e)
         {
-            // On error the handler returns before touching the spinner and the Loading text, so
-            // both stay visible.
+            // On error the spinner goes and the Loading text turns into a failure notice.
             if (e.Error != null)
+            {
+                progressBar1.Visibility = Visibility.Collapsed;
+                textBlock1.Text = "The feed could not be loaded.";
                 return;
+            }
             progressBar1.Visibility = Visibility.Collapsed;
             textBlock1.Visibility = Visibility.Collapsed;
 

@@ -11,7 +11,7 @@ namespace Space_Weather_Alerts
     {
         /// <summary>
         /// Starts four independent text report downloads; each fills its own text box and hides its
-        /// own spinner and note when it succeeds.
+        /// own spinner and note when it succeeds, or hides the spinner and notes the failure.
         /// </summary>
         public PivotReports()
         {
@@ -23,8 +23,7 @@ namespace Space_Weather_Alerts
             RSGAclient.OpenReadAsync(new Uri("http://www.swpc.noaa.gov/ftpdir/latest/RSGA.txt"));
             RSGAclient.OpenReadCompleted += (object sender, OpenReadCompletedEventArgs e) =>
             {
-                // On error or cancel nothing is changed, so that report keeps its spinner and its
-                // note stay visible.
+                // On error or cancel that report's spinner goes and its note tells of the failure.
                 if (e.Error == null && !e.Cancelled)
                 {
                     // Disposing the reader also closes the response stream.
@@ -32,8 +31,13 @@ namespace Space_Weather_Alerts
                         RSGAtxt.Text = reader.ReadToEnd();
                     progressBar1.Visibility = Visibility.Collapsed;
                     // The note is collapsed only once the text has arrived, so it stays visible
-                    // while loading or after a failure.
+                    // while loading and tells of a failure.
                     textBlock1.Visibility = Visibility.Collapsed;
+                }
+                else
+                {
+                    progressBar1.Visibility = Visibility.Collapsed;
+                    textBlock1.Text = "The report could not be loaded.";
                 }
             };
 
@@ -49,6 +53,11 @@ namespace Space_Weather_Alerts
                     progressBar2.Visibility = Visibility.Collapsed;
                     textBlock2.Visibility = Visibility.Collapsed;
                 }
+                else
+                {
+                    progressBar2.Visibility = Visibility.Collapsed;
+                    textBlock2.Text = "The report could not be loaded.";
+                }
             };
 
             // Same pattern, third spinner and note.
@@ -63,6 +72,11 @@ namespace Space_Weather_Alerts
                     progressBar3.Visibility = Visibility.Collapsed;
                     textBlock3.Visibility = Visibility.Collapsed;
                 }
+                else
+                {
+                    progressBar3.Visibility = Visibility.Collapsed;
+                    textBlock3.Text = "The report could not be loaded.";
+                }
             };
 
             // Same pattern, fourth spinner and note.
@@ -76,6 +90,11 @@ namespace Space_Weather_Alerts
                         dayobstxt.Text = reader.ReadToEnd();
                     progressBar4.Visibility = Visibility.Collapsed;
                     textBlock4.Visibility = Visibility.Collapsed;
+                }
+                else
+                {
+                    progressBar4.Visibility = Visibility.Collapsed;
+                    textBlock4.Text = "The report could not be loaded.";
                 }
             };
         }

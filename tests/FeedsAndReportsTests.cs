@@ -48,15 +48,18 @@ namespace Tests
             Assert.Equal(System.Windows.Visibility.Collapsed, Visibility(page, "textBlock1"));
         }
 
-        [Fact]
-        public void AFeedTheServerDoesNotHaveKeepsLoading()
+        [Theory]
+        [InlineData("/NASANews.xaml")]
+        [InlineData("/UniverseToday.xaml")]
+        public void AFeedTheServerDoesNotHaveStopsLoadingAndSaysSo(string address)
         {
             Web.Serve();
-            var page = Phone.Open<NASANews>(Phone.Launch(), "/NASANews.xaml");
+            var page = Phone.Open<FrameworkElement>(Phone.Launch(), address);
 
             Assert.Empty(Listed(page));
-            Assert.Equal(System.Windows.Visibility.Visible, Visibility(page, "progressBar1"));
+            Assert.Equal(System.Windows.Visibility.Collapsed, Visibility(page, "progressBar1"));
             Assert.Equal(System.Windows.Visibility.Visible, Visibility(page, "textBlock1"));
+            Assert.Equal("The feed could not be loaded.", Phone.Read(() => Phone.Find<TextBlock>(page, "textBlock1").Text));
         }
 
         [Fact]
@@ -80,7 +83,7 @@ namespace Tests
         [Theory]
         [InlineData(null)]
         [InlineData("SRS")]
-        public void TheReportsPageShowsEachReportAndKeepsLoadingAMissingOne(string missing)
+        public void TheReportsPageShowsEachReportAndTellsOfAMissingOne(string missing)
         {
             string[] reports = { "RSGA", "AK", "SRS", "dayobs" };
             Web.Serve(reports.Where(r => r != missing)
@@ -90,11 +93,13 @@ namespace Tests
             for (int n = 1; n <= 4; n++)
             {
                 string report = reports[n - 1];
-                var expected = report == missing ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
                 Assert.Equal(report == missing ? null : ":Product: " + report + ".txt\nquiet",
                     Phone.Read(() => Phone.Find<TextBlock>(page, report + "txt").Text));
-                Assert.Equal(expected, Visibility(page, "progressBar" + n));
-                Assert.Equal(expected, Visibility(page, "textBlock" + n));
+                Assert.Equal(System.Windows.Visibility.Collapsed, Visibility(page, "progressBar" + n));
+                Assert.Equal(report == missing ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed,
+                    Visibility(page, "textBlock" + n));
+                Assert.Equal(report == missing ? "The report could not be loaded." : "Loading...",
+                    Phone.Read(() => Phone.Find<TextBlock>(page, "textBlock" + n).Text));
             }
         }
     }

@@ -6,9 +6,9 @@ using System.Windows.Media.Imaging;
 
 namespace Space_Weather_Alerts
 {
-    public partial class PivotMETESAT : PhoneApplicationPage
+    public partial class PivotMETEOSAT : PhoneApplicationPage
     {
-        public PivotMETESAT()
+        public PivotMETEOSAT()
         {
             InitializeComponent();
 

@@ -52,13 +52,13 @@ namespace Space_Weather_Alerts
         /// Only the page's embedded media element drives progressbar2 and textBlock2; the system
         /// player started from the menu does not.
         /// </summary>
-        private void mediaElement1_MediaFailed(object sender, ExceptionRoutedEventArgs e)
+        private void mediaElement2_MediaFailed(object sender, ExceptionRoutedEventArgs e)
         {
             progressbar2.Visibility = System.Windows.Visibility.Collapsed;
             textBlock2.Visibility = System.Windows.Visibility.Visible;
         }
 
-        private void mediaElement1_MediaOpened(object sender, RoutedEventArgs e)
+        private void mediaElement2_MediaOpened(object sender, RoutedEventArgs e)
         {
             progressbar2.Visibility = System.Windows.Visibility.Collapsed;
         }
